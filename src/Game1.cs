@@ -105,7 +105,7 @@ namespace ASM2011_demo
             partNetHit.outro = null;
             partNetHit.requirePreCalc = false;
             partNetHit.useTransition = false;
-            partNetHit.endTime = new TimeSpan(0, 0, 0, 60, 50);
+            partNetHit.endTime = new TimeSpan(0, 0, 0, 60, 500);
 
             Part abstractPart = new Part3_Abstract();
             abstractPart.Initialize();
