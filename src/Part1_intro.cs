@@ -47,6 +47,7 @@ namespace ASM2011_demo
 
         public override void UnloadContent()
         {
+            black.Dispose();
         }
         public override void Update(GameTime gameTime)
         {

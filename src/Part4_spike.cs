@@ -33,6 +33,7 @@ namespace ASM2011_demo
 
         public override void UnloadContent()
         {
+            white.Dispose();
         }
         public override void Update(GameTime gameTime)
         {

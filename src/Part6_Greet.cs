@@ -52,6 +52,7 @@ namespace ASM2011_demo
 
         public override void UnloadContent()
         {
+            white.Dispose();
         }
         public override void Update(GameTime gameTime)
         {

@@ -43,6 +43,7 @@ namespace ASM2011_demo
 
             public override void UnloadContent()
             {
+                black.Dispose();
             }
             /// <summary>
             /// The tweens advance only here, so Update must run for the zoom and turn to progress.

@@ -125,14 +125,14 @@ namespace ASM2011_demo.Tests
                 Assert.Equal(0, Demo.Lit(Demo.Screen(game)));
                 int bright = 0;
                 int grown = 0;
-                // Each Draw adds 2 to the count: brightest at frame 76, the title doubled from
-                // frame 99, black past frame 155.
+                // Each Draw adds 2 to the count: frames 59 and 95 draw at the same brightness, the
+                // title growing in between; black past frame 155.
                 for (int frame = 1; frame < 160; frame++)
                 {
                     Demo.Frame(game, 188.1 + frame / 30.0);
-                    if (frame == 76)
+                    if (frame == 59)
                         bright = Demo.Lit(Demo.Screen(game));
-                    if (frame == 105)
+                    if (frame == 95)
                         grown = Demo.Lit(Demo.Screen(game));
                 }
                 Assert.True(bright > 0);
