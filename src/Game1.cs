@@ -19,7 +19,7 @@ namespace ASM2011_demo
         GraphicsDeviceManager graphics;
         SpriteBatch spriteBatch;
 
-        private int pc = 0;
+        private int noiseFrame = 0;
         PartDescriptor active;
         List<PartDescriptor> parts;
         Texture2D whiteTexture;
@@ -159,15 +159,15 @@ namespace ASM2011_demo
             partDeath.useTransition = false;
             partDeath.endTime = new TimeSpan(0, 0, 3, 8, 0);
 
-            Part dstCred = new Part8_creds();
-            dstCred.Initialize();
-            PartDescriptor dstCreds = new PartDescriptor();
-            dstCreds.part = dstCred;
-            dstCreds.intro = null;
-            dstCreds.outro = null;
-            dstCreds.requirePreCalc = false;
-            dstCreds.useTransition = false;
-            dstCreds.endTime = new TimeSpan(0, 0, 3, 14, 0);
+            Part credsPart = new Part8_creds();
+            credsPart.Initialize();
+            PartDescriptor partCreds = new PartDescriptor();
+            partCreds.part = credsPart;
+            partCreds.intro = null;
+            partCreds.outro = null;
+            partCreds.requirePreCalc = false;
+            partCreds.useTransition = false;
+            partCreds.endTime = new TimeSpan(0, 0, 3, 14, 0);
 
             // The order of this list is the playback order, and each endTime must be later than
             // the one before it, or the next part is skipped within a frame.
@@ -178,7 +178,7 @@ namespace ASM2011_demo
             parts.Add(partAbstractBreak);
             parts.Add(partGreet);
             parts.Add(partDeath);
-            parts.Add(dstCreds);
+            parts.Add(partCreds);
 
             // Playback always starts at the first part, regardless of the list order.
             active = partIntro;
@@ -214,8 +214,8 @@ namespace ASM2011_demo
                 partDescriptor.part.LoadContent();
             }
 
-            // Five noise frames; pc cycles 0..4 in Update, so this count must match the modulus
-            // there.
+            // Five noise frames; noiseFrame cycles 0..4 in Update, so this count must match the
+            // modulus there.
             noises = new List<Texture2D>();
             noises.Add(Content.Load<Texture2D>("p1"));
             noises.Add(Content.Load<Texture2D>("p2"));
@@ -291,7 +291,7 @@ namespace ASM2011_demo
             contrast = (gameTime.TotalGameTime.Ticks % 5000000) <= 2500000 ? 255 : 0;
             // Advances one noise frame per update, so at 30 updates per second the overlay cycles
             // through all five frames six times a second.
-            pc = (pc + 1) % 5;
+            noiseFrame = (noiseFrame + 1) % 5;
             base.Update(gameTime);
         }
 
@@ -328,7 +328,7 @@ namespace ASM2011_demo
             spriteBatch.Begin(SpriteSortMode.Immediate, BlendState.Additive);
             // The height of 840 is taller than the 800-pixel buffer, so the noise frame is
             // stretched slightly and its bottom edge is cut off.
-            spriteBatch.Draw(noises[pc], new Rectangle(0, 0, 480, 840), Color.White);
+            spriteBatch.Draw(noises[noiseFrame], new Rectangle(0, 0, 480, 840), Color.White);
             spriteBatch.End();
 
             base.Draw(gameTime);

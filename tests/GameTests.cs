@@ -64,7 +64,7 @@ namespace ASM2011_demo.Tests
                     noises[i].SetData(new[] { new Color(40 * (i + 1), 0, 0) });
                 }
                 Demo.Play(game, 4);
-                int first = (int)Demo.Get(game, "pc");
+                int first = (int)Demo.Get(game, "noiseFrame");
                 for (int frame = 1; frame <= 6; frame++)
                 {
                     Demo.Frame(game, 113.5);
