@@ -23,7 +23,7 @@ namespace ASM2011_demo
         /// Tilts the look target from y 70 down to 0, so the view settles level.
         /// </summary>
         private Tweener turnTween = new Tweener(70, 0, 9, Cubic.EaseOut);
-        private double tempcount = 0;
+        private double fadeCount = 0;
 
         public Part7_Death()
             {
@@ -103,8 +103,8 @@ namespace ASM2011_demo
                     SpriteBatch.Begin(SpriteSortMode.BackToFront, BlendState.AlphaBlend);
                     // Alpha rises by 2 per frame. The Color constructor clamps values above 255,
                     // so the black overlay simply stays opaque.
-                    tempcount += 2;
-                    SpriteBatch.Draw(black, new Rectangle(0,0,480,840), new Color(0, 0, 0, ((int)tempcount)));
+                    fadeCount += 2;
+                    SpriteBatch.Draw(black, new Rectangle(0,0,480,840), new Color(0, 0, 0, ((int)fadeCount)));
                     SpriteBatch.End();
                 }
                 // Restores 3D states after SpriteBatch so the next frame starts clean.

@@ -12,7 +12,7 @@ namespace ASM2011_demo
         public Part8_creds() : base() { }
 
         SpriteFont _segoe;
-        Vector2 _counterLocation;
+        Vector2 _titleLocation;
         Vector2 _credLoc;
         int count = 0;
 
@@ -22,7 +22,7 @@ namespace ASM2011_demo
         {
             _segoe = Content.Load<SpriteFont>("segoe");
             _credLoc = new Vector2(0, 700);
-            _counterLocation = new Vector2(244, 300);
+            _titleLocation = new Vector2(244, 300);
         }
 
         public override void UnloadContent() { }
@@ -50,7 +50,7 @@ namespace ASM2011_demo
             SpriteBatch.Begin();
 
             // Origin (100, 0) shifts the title 100 px left and is the scaling pivot.
-            SpriteBatch.DrawString(_segoe, "  ClockWork\n  by Sample Crew", _counterLocation, new Color(bright, bright, bright),
+            SpriteBatch.DrawString(_segoe, "  ClockWork\n  by Sample Crew", _titleLocation, new Color(bright, bright, bright),
                                    0, new Vector2(100, 0), (float)1 + (float)count / 200, SpriteEffects.None, 0);
             SpriteBatch.DrawString(_segoe, "Code: Nova, Quill\nModeling: Quill\nMusic: Tempo", _credLoc, new Color(bright, bright, bright));
 
