@@ -62,7 +62,6 @@ namespace ASM2011_demo
             GraphicsDevice.SamplerStates[0] = SamplerState.LinearWrap;
 
 
-            GraphicsDevice device = GraphicsDevice;
             // These random draws do nothing themselves, but they still advance rnd each frame.
             if (rnd.NextDouble() < 0.02)
             {
@@ -77,10 +76,10 @@ namespace ASM2011_demo
 
 
             // Set up the view transform matrix for Normal 3D object
-            Matrix viewTransformMatrix = Matrix.CreateLookAt(new Vector3((float)(Math.Sin(cameraArc * 1.3) * 10), (float)(Math.Sin((double)cameraRotation) * Math.Cos(cameraRotation * 0.3) * 10), 0), new Vector3(0, 0, -20), Vector3.Up);
+            Matrix viewTransformMatrix = Matrix.CreateLookAt(new Vector3((float)(Math.Sin(cameraArc * 1.3) * 10), (float)(Math.Sin(cameraRotation) * Math.Cos(cameraRotation * 0.3) * 10), 0), new Vector3(0, 0, -20), Vector3.Up);
             // A 90 degree field of view, with the near plane at 1 and the far plane at 100. Models
             // placed at z -15 to -24 fall inside this range.
-            Matrix projectionMatrix = Matrix.CreatePerspectiveFieldOfView(MathHelper.PiOver2, device.Viewport.AspectRatio, 1.0f, 100.0f);
+            Matrix projectionMatrix = Matrix.CreatePerspectiveFieldOfView(MathHelper.PiOver2, GraphicsDevice.Viewport.AspectRatio, 1.0f, 100.0f);
             //Draw Model
             float multiply = gameTime.TotalGameTime.TotalSeconds > 35 ? (float)(gameTime.TotalGameTime.TotalSeconds-34) : 1;
             foreach (ModelMesh mesh in currentModel.Meshes)

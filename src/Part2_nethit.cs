@@ -55,7 +55,6 @@ namespace ASM2011_demo
             GraphicsDevice.BlendState = BlendState.Opaque;
             GraphicsDevice.DepthStencilState = DepthStencilState.Default;
             GraphicsDevice.SamplerStates[0] = SamplerState.LinearWrap;
-            GraphicsDevice device = GraphicsDevice;
         
         
             // On about 20% of frames the camera angle jumps by a full unit, giving abrupt cuts.
@@ -74,8 +73,8 @@ namespace ASM2011_demo
                 
             
            // Set up the view transform matrix for Normal 3D object
-            Matrix viewTransformMatrix = Matrix.CreateLookAt(new Vector3((float)(Math.Sin(cameraArc * 1.3) * 20), (float)(Math.Sin((double)cameraRotation) * Math.Cos(cameraRotation * 0.3) * 40), 0), new Vector3(0, 0, -20), Vector3.Up);
-            Matrix projectionMatrix = Matrix.CreatePerspectiveFieldOfView(MathHelper.PiOver2, device.Viewport.AspectRatio, 1.0f, 100.0f);
+            Matrix viewTransformMatrix = Matrix.CreateLookAt(new Vector3((float)(Math.Sin(cameraArc * 1.3) * 20), (float)(Math.Sin(cameraRotation) * Math.Cos(cameraRotation * 0.3) * 40), 0), new Vector3(0, 0, -20), Vector3.Up);
+            Matrix projectionMatrix = Matrix.CreatePerspectiveFieldOfView(MathHelper.PiOver2, GraphicsDevice.Viewport.AspectRatio, 1.0f, 100.0f);
             //Draw Model
             foreach (ModelMesh mesh in currentModel.Meshes)
             {

@@ -68,7 +68,7 @@ namespace ASM2011_demo
                 count++;
                 // The sway goes up to 26 degrees about the X axis. The translation along X applies
                 // the zoom.
-                Matrix viewMatrix = Matrix.CreateRotationX(MathHelper.ToRadians((float)(26 * Math.Sin((double)(count / 40d))))) * Matrix.CreateTranslation(zoomTween.Position, 0, 0) * Matrix.CreateLookAt(new Vector3(0, 0, 0), new Vector3(-40, turnTween.Position, 0), Vector3.Up);
+                Matrix viewMatrix = Matrix.CreateRotationX(MathHelper.ToRadians((float)(26 * Math.Sin(count / 40d)))) * Matrix.CreateTranslation(zoomTween.Position, 0, 0) * Matrix.CreateLookAt(new Vector3(0, 0, 0), new Vector3(-40, turnTween.Position, 0), Vector3.Up);
                 // The far plane of 1000 keeps the model visible from the zoom's start at -240.
                 Matrix projectionMatrix = Matrix.CreatePerspectiveFieldOfView(MathHelper.PiOver4, GraphicsDevice.Viewport.AspectRatio, 1, 1000.0f);
                 Matrix[] transforms = new Matrix[_deadBird.Bones.Count];

@@ -51,7 +51,7 @@ namespace ASM2011_demo
 
             // Origin (100, 0) shifts the title 100 px left and is the scaling pivot.
             SpriteBatch.DrawString(_segoe, "  ClockWork\n  by Sample Crew", _titleLocation, new Color(bright, bright, bright),
-                                   0, new Vector2(100, 0), (float)1 + (float)count / 200, SpriteEffects.None, 0);
+                                   0, new Vector2(100, 0), 1 + (float)count / 200, SpriteEffects.None, 0);
             SpriteBatch.DrawString(_segoe, "Code: Nova, Quill\nModeling: Quill\nMusic: Tempo", _credLoc, new Color(bright, bright, bright));
 
             GraphicsDevice.BlendState = BlendState.Opaque;
